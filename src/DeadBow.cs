@@ -1,0 +1,29 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class DeadBow : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		// Once DeadOk is set, the part turns solid, gains physics and is unparented so it falls
+		// free.
+		if (Tilt.DeadOk == flag)
+		{
+			collider.isTrigger = false;
+			gameObject.AddComponent(typeof(Rigidbody));
+			transform.parent = null;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,107 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+[AddComponentMenu("Camera-Control/Smooth Follow")]
+public class Follow : MonoBehaviour
+{
+	public Transform target;
+
+	public float distance;
+
+	public float height;
+
+	public float heightDamping;
+
+	public float rotationDamping;
+
+	public Follow()
+	{
+		distance = 10f;
+		height = 5f;
+		heightDamping = 2f;
+		rotationDamping = 3f;
+	}
+
+	public virtual void FixedUpdate()
+	{
+		bool flag = true;
+		if (!(target != null))
+		{
+			return;
+		}
+		// After a goal or time-up, height drops to 4 and distance returns to 10, one unit per
+		// fixed step.
+		if (Tilt.GoalOk == flag || Tilt.TimeUp == flag)
+		{
+			if (!(height <= 4))
+			{
+				height--;
+			}
+			if (!(distance >= 10))
+			{
+				distance++;
+			}
+		}
+		// Climbs in whole steps, so from 5 the height ends at 18, just past 17.46. Distance closes
+		// in to 1.
+		if (Tilt.JCam == flag && GameStart2.StartCanGo == flag && !Tilt.GoalOk && !Tilt.TimeUp)
+		{
+			if (!(height >= 17.46f))
+			{
+				height++;
+			}
+			if (!(distance <= 1))
+			{
+				distance--;
+			}
+		}
+		// In normal play both values settle back to 10, one unit per step.
+		if (GameStart2.StartCanGo == flag && !Tilt.JCam && !Tilt.GoalOk && !Tilt.TimeUp && !Tilt.JCam)
+		{
+			if (!(height <= 10))
+			{
+				height--;
+			}
+			if (!(height >= 10))
+			{
+				height++;
+			}
+			if (!(distance <= 10))
+			{
+				distance--;
+			}
+			if (!(distance >= 10))
+			{
+				distance++;
+			}
+		}
+		float y = target.eulerAngles.y;
+		float num = target.position.y + height;
+		float y2 = transform.eulerAngles.y;
+		float y3 = transform.position.y;
+		// Inside FixedUpdate, deltaTime is the fixed step. At 0.02 s with damping 3, each step
+		// covers 6% of the remaining yaw.
+		y2 = Mathf.LerpAngle(y2, y, rotationDamping * Time.deltaTime);
+		y3 = Mathf.Lerp(y3, num, heightDamping * Time.deltaTime);
+		Quaternion rotation = Quaternion.Euler(0f, y2, 0f);
+		transform.position = target.position;
+		// The offset uses yaw only, so the camera sits distance behind the target horizontally.
+		// The damped height then replaces y.
+		transform.position -= rotation * Vector3.forward * distance;
+		float y4 = y3;
+		Vector3 position = transform.position;
+		float y5;
+		position.y = (y5 = y4);
+		Vector3 vector4;
+		transform.position = (vector4 = position);
+		// Runs last, so pitch comes from the final position.
+		transform.LookAt(target);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

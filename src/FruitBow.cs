@@ -1,0 +1,55 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class FruitBow : MonoBehaviour
+{
+	public GameObject projectile2;
+
+	public AudioClip BowSound;
+
+	public FruitBow()
+	{
+		BowSound = null;
+	}
+
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		if (T.BowOk == flag)
+		{
+			GameObject gameObject = null;
+			gameObject = (GameObject)UnityEngine.Object.Instantiate(projectile2, transform.position, transform.rotation);
+			// Clearing the flag right away stops any other fruit from reacting to the same set.
+			T.BowOk = false;
+			// Destroy takes effect after this frame, so the lines below still run.
+			UnityEngine.Object.Destroy(this.gameObject);
+			audio.PlayOneShot(BowSound);
+			UnityEngine.Object.Destroy(gameObject, 3);
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.gameObject.tag == "Man")
+		{
+			print("keyin");
+			GameObject gameObject = null;
+			gameObject = (GameObject)UnityEngine.Object.Instantiate(projectile2, transform.position, transform.rotation);
+			// Touching the player counts as a drowning death, which also stops the countdown.
+			Tilt.WaterDead = true;
+			UnityEngine.Object.Destroy(this.gameObject);
+			UnityEngine.Object.Destroy(gameObject, 3);
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
