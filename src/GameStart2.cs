@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class GameStart2 : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool StartCanGo;
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class T : MonoBehaviour
+{
+	[NonSerialized]
+	public static bool BowOk;
+}
