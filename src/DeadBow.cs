@@ -18,7 +18,10 @@ public class DeadBow : MonoBehaviour
 		if (Tilt.DeadOk == flag)
 		{
 			collider.isTrigger = false;
-			gameObject.AddComponent(typeof(Rigidbody));
+			if (rigidbody == null)
+			{
+				gameObject.AddComponent(typeof(Rigidbody));
+			}
 			transform.parent = null;
 		}
 	}

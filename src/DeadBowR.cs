@@ -29,7 +29,10 @@ public class DeadBowR : MonoBehaviour
 		}
 		if (Tilt.DeadGround == flag)
 		{
-			gameObject.AddComponent(typeof(Rigidbody));
+			if (rigidbody == null)
+			{
+				gameObject.AddComponent(typeof(Rigidbody));
+			}
 			transform.parent = null;
 			// F is static, so only the first DeadBowR to get here receives the 700 upward push
 			// each level.

@@ -34,8 +34,8 @@ public class DownGui : MonoBehaviour
 				{
 					DownOk = true;
 				}
-				// Release is read from touch 0 only, whichever finger hit the button.
-				if (Input.GetTouch(0).phase == TouchPhase.Ended)
+				// Any finger lifted clears it, until a finger on the button sets it again.
+				if (touch.phase == TouchPhase.Ended)
 				{
 					DownOk = false;
 					print("NoStop");

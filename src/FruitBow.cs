@@ -30,7 +30,7 @@ public class FruitBow : MonoBehaviour
 			T.BowOk = false;
 			// Destroy takes effect after this frame, so the lines below still run.
 			UnityEngine.Object.Destroy(this.gameObject);
-			audio.PlayOneShot(BowSound);
+			AudioSource.PlayClipAtPoint(BowSound, transform.position);
 			UnityEngine.Object.Destroy(gameObject, 3);
 		}
 	}

@@ -451,6 +451,14 @@ namespace UnityEngine
 		{
 			Console.WriteLine("PlayOneShot " + clip?.name + " on " + name);
 		}
+
+		// Plays the clip from a new object at the point, which outlives the caller.
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			GameObject player = new GameObject("One shot audio");
+			player.transform.position = position;
+			((AudioSource)player.AddComponent(typeof(AudioSource))).PlayOneShot(clip);
+		}
 	}
 
 	public class GUISkin : Object

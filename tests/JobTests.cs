@@ -198,11 +198,10 @@ public class JobTests : IDisposable
 		Input.touches = new[] { new Touch { position = new Vector2(1400f, 60f) } };
 		down.Update();
 		Assert.True(DownGui.DownOk);
-		Input.touches = new[] { new Touch { position = new Vector2(10f, 10f), phase = TouchPhase.Ended } };
+		Input.touches = new[] { new Touch { position = new Vector2(10f, 10f) }, new Touch { position = new Vector2(1400f, 60f), phase = TouchPhase.Ended } };
 		down.Update();
 		Assert.False(DownGui.DownOk);
-		Input.touches[0].position = new Vector2(1400f, 60f);
-		Input.touches[0].phase = TouchPhase.Began;
+		Input.touches = new[] { new Touch { position = new Vector2(1400f, 60f) } };
 		foreach (Action stop in new Action[] { () => Tilt.DeadOk = true, () => Tilt.DeadGround = true, () => Tilt.GoalOk = true, () => Tilt.TimeUp = true })
 		{
 			Tilt.DeadOk = Tilt.DeadGround = Tilt.GoalOk = Tilt.TimeUp = false;
@@ -277,6 +276,9 @@ public class JobTests : IDisposable
 		Tilt.DeadGround = true;
 		wheel.Update();
 		pedal.Update();
+		seat.Update();
+		wheel.Update();
+		Assert.Equal(2, seat.gameObject.components.FindAll(c => c is Rigidbody).Count + wheel.gameObject.components.FindAll(c => c is Rigidbody).Count);
 		Assert.Equal((null, true, true), (wheel.transform.parent, wheel.rigidbody != null, pedal.rigidbody != null));
 		Assert.Equal("AddForce Wheel (0.00, 700.00, 0.00)", output.ToString().Trim());
 	}
@@ -298,7 +300,7 @@ public class JobTests : IDisposable
 		fruits[1].Update();
 		Assert.Equal((false, null), (T.BowOk, GameObject.Find("Fruit1")));
 		Assert.Equal(new Vector3(1f, 0f, 0f), GameObject.Find("Splash(Clone)").transform.position);
-		Assert.Equal("PlayOneShot Bow on Fruit1\nDestroy Splash(Clone) after 3 s", output.ToString().Trim());
+		Assert.Equal("PlayOneShot Bow on One shot audio\nDestroy Splash(Clone) after 3 s", output.ToString().Trim());
 		Collider rider = Add<Collider>("Rider");
 		fruits[1].OnTriggerEnter(rider);
 		Assert.Equal((false, fruits[1].gameObject), (Tilt.WaterDead, GameObject.Find("Fruit2")));
