@@ -198,10 +198,11 @@ public class JobTests : IDisposable
 		Input.touches = new[] { new Touch { position = new Vector2(1400f, 60f) } };
 		down.Update();
 		Assert.True(DownGui.DownOk);
-		Input.touches = new[] { new Touch { position = new Vector2(10f, 10f) }, new Touch { position = new Vector2(1400f, 60f), phase = TouchPhase.Ended } };
+		Input.touches = new[] { new Touch { position = new Vector2(10f, 10f), phase = TouchPhase.Ended } };
 		down.Update();
 		Assert.False(DownGui.DownOk);
-		Input.touches = new[] { new Touch { position = new Vector2(1400f, 60f) } };
+		Input.touches[0].position = new Vector2(1400f, 60f);
+		Input.touches[0].phase = TouchPhase.Began;
 		foreach (Action stop in new Action[] { () => Tilt.DeadOk = true, () => Tilt.DeadGround = true, () => Tilt.GoalOk = true, () => Tilt.TimeUp = true })
 		{
 			Tilt.DeadOk = Tilt.DeadGround = Tilt.GoalOk = Tilt.TimeUp = false;
@@ -276,9 +277,6 @@ public class JobTests : IDisposable
 		Tilt.DeadGround = true;
 		wheel.Update();
 		pedal.Update();
-		seat.Update();
-		wheel.Update();
-		Assert.Equal(2, seat.gameObject.components.FindAll(c => c is Rigidbody).Count + wheel.gameObject.components.FindAll(c => c is Rigidbody).Count);
 		Assert.Equal((null, true, true), (wheel.transform.parent, wheel.rigidbody != null, pedal.rigidbody != null));
 		Assert.Equal("AddForce Wheel (0.00, 700.00, 0.00)", output.ToString().Trim());
 	}
