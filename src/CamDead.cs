@@ -32,9 +32,8 @@ public class CamDead : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// OverOk limits this to one shake per crash; only Start clears it.
-		if (Tilt.DeadGround == flag && !OverOk)
+		if (Tilt.DeadGround && !OverOk)
 		{
 			print("FUCK");
 			Shake();

@@ -36,8 +36,7 @@ public class CreateBall : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (!CreateBallOk && C == flag && Tilt.GoIn == flag && !Tilt.DeadGround && !Tilt.TimeUp && !Tilt.GoalOk)
+		if (!CreateBallOk && C && Tilt.GoIn && !Tilt.DeadGround && !Tilt.TimeUp && !Tilt.GoalOk)
 		{
 			Times -= Time.deltaTime;
 			print("Ball");

@@ -12,10 +12,9 @@ public class DeadBow : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Once DeadOk is set, the part turns solid, gains physics and is unparented so it falls
 		// free.
-		if (Tilt.DeadOk == flag)
+		if (Tilt.DeadOk)
 		{
 			collider.isTrigger = false;
 			if (rigidbody == null)

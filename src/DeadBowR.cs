@@ -21,13 +21,12 @@ public class DeadBowR : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (Tilt.DeadOk == flag)
+		if (Tilt.DeadOk)
 		{
 			gameObject.transform.parent = GameObject.Find("Unicycle222").transform;
 			collider.isTrigger = false;
 		}
-		if (Tilt.DeadGround == flag)
+		if (Tilt.DeadGround)
 		{
 			if (rigidbody == null)
 			{

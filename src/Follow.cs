@@ -27,14 +27,13 @@ public class Follow : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = true;
-		if (!(target != null))
+		if (target == null)
 		{
 			return;
 		}
 		// After a goal or time-up, height drops to 4 and distance returns to 10, one unit per
 		// fixed step.
-		if (Tilt.GoalOk == flag || Tilt.TimeUp == flag)
+		if (Tilt.GoalOk || Tilt.TimeUp)
 		{
 			if (!(height <= 4))
 			{
@@ -47,7 +46,7 @@ public class Follow : MonoBehaviour
 		}
 		// Climbs in whole steps, so from 5 the height ends at 18, just past 17.46. Distance closes
 		// in to 1.
-		if (Tilt.JCam == flag && GameStart2.StartCanGo == flag && !Tilt.GoalOk && !Tilt.TimeUp)
+		if (Tilt.JCam && GameStart2.StartCanGo && !Tilt.GoalOk && !Tilt.TimeUp)
 		{
 			if (!(height >= 17.46f))
 			{
@@ -59,7 +58,7 @@ public class Follow : MonoBehaviour
 			}
 		}
 		// In normal play both values settle back to 10, one unit per step.
-		if (GameStart2.StartCanGo == flag && !Tilt.JCam && !Tilt.GoalOk && !Tilt.TimeUp && !Tilt.JCam)
+		if (GameStart2.StartCanGo && !Tilt.JCam && !Tilt.GoalOk && !Tilt.TimeUp)
 		{
 			if (!(height <= 10))
 			{

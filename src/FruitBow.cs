@@ -21,8 +21,7 @@ public class FruitBow : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (T.BowOk == flag)
+		if (T.BowOk)
 		{
 			GameObject gameObject = null;
 			gameObject = (GameObject)UnityEngine.Object.Instantiate(projectile2, transform.position, transform.rotation);
