@@ -22,10 +22,8 @@ public class Bar2 : MonoBehaviour
 		R = Tilt.ManRo + 1;
 		// Maps tilt to the bar's local x with the sign inverted: ManRo 0 gives -5, ManRo 1 gives
 		// -22.
-		float num = -Tilt.ManRo * 17 - 5;
 		Vector3 localPosition = transform.localPosition;
-		float x;
-		localPosition.x = (x = num);
+		localPosition.x = -Tilt.ManRo * 17 - 5;
 		transform.localPosition = localPosition;
 	}
 

@@ -77,25 +77,22 @@ public class Follow : MonoBehaviour
 				distance++;
 			}
 		}
-		float y = target.eulerAngles.y;
-		float num = target.position.y + height;
-		float y2 = transform.eulerAngles.y;
-		float y3 = transform.position.y;
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
 		// Inside FixedUpdate, deltaTime is the fixed step. At 0.02 s with damping 3, each step
 		// covers 6% of the remaining yaw.
-		y2 = Mathf.LerpAngle(y2, y, rotationDamping * Time.deltaTime);
-		y3 = Mathf.Lerp(y3, num, heightDamping * Time.deltaTime);
-		Quaternion rotation = Quaternion.Euler(0f, y2, 0f);
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		Quaternion rotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
 		transform.position = target.position;
 		// The offset uses yaw only, so the camera sits distance behind the target horizontally.
 		// The damped height then replaces y.
 		transform.position -= rotation * Vector3.forward * distance;
-		float y4 = y3;
 		Vector3 position = transform.position;
-		float y5;
-		position.y = (y5 = y4);
-		Vector3 vector4;
-		transform.position = (vector4 = position);
+		position.y = currentHeight;
+		transform.position = position;
 		// Runs last, so pitch comes from the final position.
 		transform.LookAt(target);
 	}

@@ -9,10 +9,8 @@ public class GUIARR : MonoBehaviour
 	public virtual void Update()
 	{
 		// Maps tilt to the indicator's pixel x: ManRo 0 gives -150, ManRo 0.2 gives -240.
-		float num = -Tilt.ManRo * 450 - 150;
 		Rect pixelInset = guiTexture.pixelInset;
-		float x;
-		pixelInset.x = (x = num);
+		pixelInset.x = -Tilt.ManRo * 450 - 150;
 		guiTexture.pixelInset = pixelInset;
 	}
 
