@@ -55,19 +55,17 @@ public class CreateBall : MonoBehaviour
 			print(Balls);
 			if (Balls == 0)
 			{
-				Transform transform = null;
 				// Scene objects named Create, Create2 and BCam must exist, or Find returns null
 				// and this throws.
-				transform = (Transform)UnityEngine.Object.Instantiate(prefab, GameObject.Find("Create").transform.position, this.transform.rotation);
+				Transform ball = (Transform)UnityEngine.Object.Instantiate(prefab, GameObject.Find("Create").transform.position, transform.rotation);
 				// Parenting to BCam makes the ball's local position relative to BCam.
-				transform.transform.parent = GameObject.Find("BCam").transform;
+				ball.parent = GameObject.Find("BCam").transform;
 				print(Balls);
 			}
 			if (Balls == 1)
 			{
-				Transform transform2 = null;
-				transform2 = (Transform)UnityEngine.Object.Instantiate(prefab2, GameObject.Find("Create2").transform.position, this.transform.rotation);
-				transform2.transform.parent = GameObject.Find("BCam").transform;
+				Transform ball = (Transform)UnityEngine.Object.Instantiate(prefab2, GameObject.Find("Create2").transform.position, transform.rotation);
+				ball.parent = GameObject.Find("BCam").transform;
 				print("111");
 			}
 			Times = CanCreateTime;

@@ -23,14 +23,13 @@ public class FruitBow : MonoBehaviour
 	{
 		if (T.BowOk)
 		{
-			GameObject gameObject = null;
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(projectile2, transform.position, transform.rotation);
+			GameObject burst = (GameObject)UnityEngine.Object.Instantiate(projectile2, transform.position, transform.rotation);
 			// Clearing the flag right away stops any other fruit from reacting to the same set.
 			T.BowOk = false;
 			// Destroy takes effect after this frame, so the lines below still run.
-			UnityEngine.Object.Destroy(this.gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 			AudioSource.PlayClipAtPoint(BowSound, transform.position);
-			UnityEngine.Object.Destroy(gameObject, 3);
+			UnityEngine.Object.Destroy(burst, 3);
 		}
 	}
 
@@ -39,12 +38,11 @@ public class FruitBow : MonoBehaviour
 		if (other.gameObject.tag == "Man")
 		{
 			print("keyin");
-			GameObject gameObject = null;
-			gameObject = (GameObject)UnityEngine.Object.Instantiate(projectile2, transform.position, transform.rotation);
+			GameObject burst = (GameObject)UnityEngine.Object.Instantiate(projectile2, transform.position, transform.rotation);
 			// Touching the player counts as a drowning death, which also stops the countdown.
 			Tilt.WaterDead = true;
-			UnityEngine.Object.Destroy(this.gameObject);
-			UnityEngine.Object.Destroy(gameObject, 3);
+			UnityEngine.Object.Destroy(gameObject);
+			UnityEngine.Object.Destroy(burst, 3);
 		}
 	}
 
