@@ -23,7 +23,7 @@ public class BallTh : MonoBehaviour
 		if (other.gameObject.tag == "Wall")
 		{
 			// Each entry into a Wall-tagged trigger adds one push of Left on x and WallDown on y.
-			rigidbody.AddForce((float)Left, (float)WallDown, 0f);
+			rigidbody.AddForce(Left, WallDown, 0f);
 		}
 	}
 

@@ -40,7 +40,6 @@ public class CounDown : MonoBehaviour
 
 	public virtual void Start()
 	{
-		myTimer = myTimer;
 		// Statics outlive scene reloads, so each level start resets them here.
 		Timeup = false;
 		TimeupS = false;

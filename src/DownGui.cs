@@ -30,7 +30,7 @@ public class DownGui : MonoBehaviour
 			{
 				Touch touch = Input.GetTouch(i);
 				// HitTest takes screen pixels, which matches touch.position.
-				if (DownButton.HitTest((Vector3)touch.position))
+				if (DownButton.HitTest(touch.position))
 				{
 					DownOk = true;
 				}
