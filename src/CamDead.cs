@@ -45,7 +45,7 @@ public class CamDead : MonoBehaviour
 			transform.position = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;
 			// Each rotation component gets up to 0.2 × intensity of noise, at most ±0.04 at the
 			// start.
-			transform.rotation = new Quaternion(originRotation.x + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.y + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.z + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f, originRotation.w + UnityEngine.Random.Range(0f - shake_intensity, shake_intensity) * 0.2f);
+			transform.rotation = new Quaternion(originRotation.x + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f, originRotation.y + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f, originRotation.z + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f, originRotation.w + UnityEngine.Random.Range(-shake_intensity, shake_intensity) * 0.2f);
 			shake_intensity -= shake_decay;
 		}
 	}

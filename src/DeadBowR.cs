@@ -23,7 +23,7 @@ public class DeadBowR : MonoBehaviour
 	{
 		if (Tilt.DeadOk)
 		{
-			gameObject.transform.parent = GameObject.Find("Unicycle222").transform;
+			transform.parent = GameObject.Find("Unicycle222").transform;
 			collider.isTrigger = false;
 		}
 		if (Tilt.DeadGround)
